@@ -88,7 +88,7 @@ namespace Sellerix.Common
         /// </summary>
         public static int SecondsSinceReferenceTicks(long ticks) => (int) TimeSpanSinceRefenceDate(ticks).TotalSeconds;
 
-        private static TimeSpan TimeSpanSinceRefenceDate(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks + timeShift * 10000);
+        private static TimeSpan TimeSpanSinceRefenceDate(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks + timeShift * TimeSpan.TicksPerMillisecond);
 
         public static int SecondsSinceReferenceTicksNoShift(long ticks) => (int) TimeSpanSinceRefenceDateNoShift(ticks).TotalSeconds;
 
