@@ -13,7 +13,7 @@ namespace Sellerix.Common
         private static readonly DateTime StartDateTime = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         public static int Now => SecondsSinceReferenceDate(DateTime.UtcNow);
-        public static double RealNow => TimeSpanSinceRefenceDate(DateTime.UtcNow.Ticks).TotalSeconds;
+        public static double RealNow => TimeSpanSinceReferenceDate(DateTime.UtcNow.Ticks).TotalSeconds;
 
         /// <summary>
         /// Day boundaries are taken from the shifted clock, then converted without applying the
@@ -86,13 +86,13 @@ namespace Sellerix.Common
         /// <summary>
         /// The cast to int truncates toward zero and overflows around 68 years after 2000.
         /// </summary>
-        public static int SecondsSinceReferenceTicks(long ticks) => (int) TimeSpanSinceRefenceDate(ticks).TotalSeconds;
+        public static int SecondsSinceReferenceTicks(long ticks) => (int) TimeSpanSinceReferenceDate(ticks).TotalSeconds;
 
-        private static TimeSpan TimeSpanSinceRefenceDate(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks + timeShift * TimeSpan.TicksPerMillisecond);
+        private static TimeSpan TimeSpanSinceReferenceDate(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks + timeShift * TimeSpan.TicksPerMillisecond);
 
-        public static int SecondsSinceReferenceTicksNoShift(long ticks) => (int) TimeSpanSinceRefenceDateNoShift(ticks).TotalSeconds;
+        public static int SecondsSinceReferenceTicksNoShift(long ticks) => (int) TimeSpanSinceReferenceDateNoShift(ticks).TotalSeconds;
 
-        private static TimeSpan TimeSpanSinceRefenceDateNoShift(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks);
+        private static TimeSpan TimeSpanSinceReferenceDateNoShift(long ticks) => new TimeSpan(ticks - StartDateTime.Ticks);
 
         /// <summary>
         /// Inverse of SecondsSinceReferenceDate: subtracting the shift means a round trip gives
